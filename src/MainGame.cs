@@ -1072,11 +1072,11 @@ namespace MyFirstGame
                         // Shield alpha fades as shieldUpCounter falls: counter / (full time / 185)
                         // gives about 185 at full and 0 at empty, plus 70, so it goes from about
                         // 255 down to 70.
-                        spriteBatch.Draw(playerOne.shieldSprite, playerOne.shieldSpritePosition, new Color(255, 255, 255, (byte)((playerOne.shieldUpCounter / (playerOne.shieldTimeAfterDeath / 185d)) + 70)));
+                        spriteBatch.Draw(playerOne.shieldSprite, playerOne.shieldSpritePosition, new Color(255, 255, 255, (int)(byte)((playerOne.shieldUpCounter / (playerOne.shieldTimeAfterDeath / 185d)) + 70)));
                     }
                     if (playerOne.shieldUp && playerOne.ShieldPowerUp)
                     {
-                        spriteBatch.Draw(playerOne.shieldSprite, playerOne.shieldSpritePosition, new Color(255, 255, 255, (byte)(playerOne.shieldUpCounter / (ShieldPowerUp.shieldTime / 185d) + 70)));
+                        spriteBatch.Draw(playerOne.shieldSprite, playerOne.shieldSpritePosition, new Color(255, 255, 255, (int)(byte)(playerOne.shieldUpCounter / (ShieldPowerUp.shieldTime / 185d) + 70)));
                     }
                 
                     for (int i = 0; i < playerOne.projectiles.Count; i++)
@@ -1111,11 +1111,11 @@ namespace MyFirstGame
                     spriteBatch.Draw(debugDot, playerTwo.CenterPosition, Color.White);
                     if (playerTwo.shieldUp && !playerTwo.ShieldPowerUp)
                     {
-                        spriteBatch.Draw(playerTwo.shieldSprite, playerTwo.shieldSpritePosition, new Color(255, 255, 255, (byte)((playerTwo.shieldUpCounter / (playerTwo.shieldTimeAfterDeath / 185d)) + 70)));
+                        spriteBatch.Draw(playerTwo.shieldSprite, playerTwo.shieldSpritePosition, new Color(255, 255, 255, (int)(byte)((playerTwo.shieldUpCounter / (playerTwo.shieldTimeAfterDeath / 185d)) + 70)));
                     }
                     if (playerTwo.shieldUp && playerTwo.ShieldPowerUp)
                     {
-                        spriteBatch.Draw(playerTwo.shieldSprite, playerTwo.shieldSpritePosition, new Color(255, 255, 255, (byte)(playerTwo.shieldUpCounter / (ShieldPowerUp.shieldTime / 185d) + 70)));
+                        spriteBatch.Draw(playerTwo.shieldSprite, playerTwo.shieldSpritePosition, new Color(255, 255, 255, (int)(byte)(playerTwo.shieldUpCounter / (ShieldPowerUp.shieldTime / 185d) + 70)));
                     }
                  
 
@@ -1147,11 +1147,11 @@ namespace MyFirstGame
                     }
                     if (playerThree.shieldUp && !playerThree.ShieldPowerUp)
                     {
-                        spriteBatch.Draw(playerThree.shieldSprite, playerThree.shieldSpritePosition, new Color(255, 255, 255, (byte)((playerThree.shieldUpCounter / (playerThree.shieldTimeAfterDeath / 185d)) + 70)));
+                        spriteBatch.Draw(playerThree.shieldSprite, playerThree.shieldSpritePosition, new Color(255, 255, 255, (int)(byte)((playerThree.shieldUpCounter / (playerThree.shieldTimeAfterDeath / 185d)) + 70)));
                     }
                     if (playerThree.shieldUp && playerThree.ShieldPowerUp)
                     {
-                        spriteBatch.Draw(playerThree.shieldSprite, playerThree.shieldSpritePosition, new Color(255, 255, 255, (byte)(playerThree.shieldUpCounter / (ShieldPowerUp.shieldTime / 185d) + 70)));
+                        spriteBatch.Draw(playerThree.shieldSprite, playerThree.shieldSpritePosition, new Color(255, 255, 255, (int)(byte)(playerThree.shieldUpCounter / (ShieldPowerUp.shieldTime / 185d) + 70)));
                     }
                     for (int i = 0; i < playerThree.projectiles.Count; i++)
                     {
@@ -1181,11 +1181,11 @@ namespace MyFirstGame
                     }
                     if (playerFour.shieldUp && !playerFour.ShieldPowerUp)
                     {
-                        spriteBatch.Draw(playerFour.shieldSprite, playerFour.shieldSpritePosition, new Color(255, 255, 255, (byte)((playerFour.shieldUpCounter / (playerFour.shieldTimeAfterDeath / 185d)) + 70)));
+                        spriteBatch.Draw(playerFour.shieldSprite, playerFour.shieldSpritePosition, new Color(255, 255, 255, (int)(byte)((playerFour.shieldUpCounter / (playerFour.shieldTimeAfterDeath / 185d)) + 70)));
                     }
                     if (playerFour.shieldUp && playerFour.ShieldPowerUp)
                     {
-                        spriteBatch.Draw(playerFour.shieldSprite, playerFour.shieldSpritePosition, new Color(255, 255, 255, (byte)(playerFour.shieldUpCounter / (ShieldPowerUp.shieldTime / 185d) + 70)));
+                        spriteBatch.Draw(playerFour.shieldSprite, playerFour.shieldSpritePosition, new Color(255, 255, 255, (int)(byte)(playerFour.shieldUpCounter / (ShieldPowerUp.shieldTime / 185d) + 70)));
                     }
                 
                     for (int i = 0; i < playerFour.projectiles.Count; i++)
@@ -3449,7 +3449,7 @@ namespace MyFirstGame
                     if (playerObj.projectileFrequencyTimer.expired(gameTime1))
                     {
                         #region  pepper projectils logic
-                        var projectileSpeed = playerObj.projectileSpeed;
+                        float projectileSpeed = playerObj.projectileSpeed;
                         if (gamePadState.Buttons.RightStick == ButtonState.Pressed)
                         {
                             // Holding the right stick in fires shots at 60% speed.
@@ -3518,7 +3518,7 @@ namespace MyFirstGame
                               
 
                                 Vector2 tempPosition = new Vector2(playerObj.CenterPosition.X - 11, playerObj.CenterPosition.Y - 11);
-                                Vector2 tempPosition2 = new Vector2(playerObj.CenterPosition.X - 17, playerObj.CenterPosition.Y - 17);
+                                Vector2 tempPositionSide = new Vector2(playerObj.CenterPosition.X - 17, playerObj.CenterPosition.Y - 17);
 
 
 
@@ -3528,8 +3528,8 @@ namespace MyFirstGame
                                 //additionalShots
                                 playerObj.projectiles.Add(new Projectile(this, tempPosition, fireball, upOne, false));
                                 playerObj.projectiles.Add(new Projectile(this, tempPosition, fireball, downOne, false));
-                                playerObj.projectiles.Add(new Projectile(this, tempPosition2, fireBall2, downSide, false));
-                                playerObj.projectiles.Add(new Projectile(this, tempPosition2, fireBall2, upSide, false));
+                                playerObj.projectiles.Add(new Projectile(this, tempPositionSide, fireBall2, downSide, false));
+                                playerObj.projectiles.Add(new Projectile(this, tempPositionSide, fireBall2, upSide, false));
                                 fireBallShot.Play(.6f, -.8f, sideVolume);
                                 return; //move on. dont' add more projecitles
                             }

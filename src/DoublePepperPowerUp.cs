@@ -1,0 +1,43 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace MyFirstGame
+{
+
+    class DoublePepperPowerUp : PowerUp
+    {
+
+        public float    speed;
+        public Vector2  direction;
+
+        public static float timeout = 20000;
+
+        public static int       projectileSpeedModifier;
+        int defaultProjectileSpeedModifier = -6;
+
+        public static int       playerSpeedModifier;
+        int defaultPlayerSpeedModifier = +2;
+
+        public static float     projectileFrequencyModifier;
+        int defaultProjectileFrequencyModifier = 10;
+
+        public DoublePepperPowerUp(MainGame game, Vector2 Position, Vector2 Directon, float speed)
+        {
+            // Trial mode lowers the shared timeout to 5000, as the pepper and shield power-ups do.
+            if (game.isTrialMode)
+            {
+                timeout = 5000;
+            }
+
+            position    = Position;
+            direction   = Directon;
+            sprite      = game.doubleHab;
+            powerUpType = powerUpTypes.DoublePepper;
+            this.speed  = speed;
+
+            projectileFrequencyModifier = defaultProjectileFrequencyModifier;
+            projectileSpeedModifier     = defaultProjectileSpeedModifier;
+            playerSpeedModifier         = defaultPlayerSpeedModifier;
+        }
+    }
+}
