@@ -2986,6 +2986,7 @@ namespace MyFirstGame
                 if (!isTrialMode || numPlayersStarted < 2)
                 {
                     playerOne.hasStarted = true;
+                    players.Add(playerOne);
                     numPlayersStarted++;
                     this.gameOver = false;
                 }
@@ -2995,6 +2996,7 @@ namespace MyFirstGame
                 if (!isTrialMode || numPlayersStarted < 2)
                 {
                     playerTwo.hasStarted = true;
+                    players.Add(playerTwo);
                     numPlayersStarted++;
                     this.gameOver = false;
                 }
@@ -3004,6 +3006,7 @@ namespace MyFirstGame
                 if (!isTrialMode || numPlayersStarted < 2)
                 {
                     playerThree.hasStarted = true;
+                    players.Add(playerThree);
                     numPlayersStarted++;
                     this.gameOver = false;
                 }
@@ -3013,6 +3016,7 @@ namespace MyFirstGame
                 if (!isTrialMode || numPlayersStarted < 2)
                 {
                     playerFour.hasStarted = true;
+                    players.Add(playerFour);
                     numPlayersStarted++;
                     this.gameOver = false;
                 }

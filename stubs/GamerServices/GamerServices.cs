@@ -1,6 +1,7 @@
 // Stand-in for the Xbox LIVE Guide and marketplace (Microsoft.Xna.Framework.GamerServices), which
 // is in no package these machines can have. It holds only the members MainGame calls. It answers
-// unpaid: the game is in trial mode unless a test's own code sets SimulateTrialMode to false.
+// unpaid: the game has not been bought, so it is in trial mode. Only a test, through the internal
+// field purchasedByTest, can make it answer bought.
 namespace Microsoft.Xna.Framework.GamerServices
 {
     public class GamerServicesComponent : GameComponent
@@ -12,25 +13,20 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public static class Guide
     {
-        static bool simulateTrialMode = true;
+        internal static bool purchasedByTest = false;
 
         /// <summary>
-        /// Nothing was bought, so this is true unless SimulateTrialMode has been set to false.
+        /// True while the game has not been bought, and also when SimulateTrialMode is set.
         /// </summary>
         public static bool IsTrialMode
         {
-            get { return simulateTrialMode; }
+            get { return !purchasedByTest || SimulateTrialMode; }
         }
 
         /// <summary>
-        /// MainGame sets this to true from its constructor; only a test may set it to false, and
-        /// it must do so after the game is constructed.
+        /// A developer's switch: true runs even a bought game in trial mode.
         /// </summary>
-        public static bool SimulateTrialMode
-        {
-            get { return simulateTrialMode; }
-            set { simulateTrialMode = value; }
-        }
+        public static bool SimulateTrialMode { get; set; }
 
         /// <summary>
         /// No Guide overlay is ever shown.
