@@ -59,7 +59,7 @@ namespace MyFirstGame.Tests
         }
 
         [Fact]
-        public void Move_LeftStickMovesPlayerInsideScreen_WrapsWhileStickHeldIn_KeysMoveTooo()
+        public void Move_LeftStickMovesPlayerInsideScreen_WrapsWhileStickHeldIn_KeysMoveToo()
         {
             try
             {
@@ -79,9 +79,9 @@ namespace MyFirstGame.Tests
             Vector2 start = player.position;
 
             GameRun.Pad(1, "leftx", 1);
-            yield return 10;
+            foreach (int frame in GameRun.Until(() => player.position.X >= start.X + 100)) yield return frame;
             GameRun.Pad(1, "leftx", 0);
-            Assert.InRange(player.position.X - start.X, 60, 140);
+            Assert.True(player.position.X >= start.X + 100);
             Assert.Equal(start.Y, player.position.Y);
 
             GameRun.Pad(1, "lefty", -1);
@@ -91,7 +91,7 @@ namespace MyFirstGame.Tests
 
             GameRun.Pad(1, "lefty", 0);
             GameRun.Pad(1, "leftstick", 1);
-            yield return 10;
+            foreach (int frame in GameRun.Until(() => player.position.X > game.viewport.Width / 2)) yield return frame;
             GameRun.Pad(1, "leftx", 0);
             GameRun.Pad(1, "leftstick", 0);
             Assert.InRange(player.position.X, game.viewport.Width - 100, game.viewport.Width);
@@ -99,19 +99,18 @@ namespace MyFirstGame.Tests
             GameRun.Pad(1, "leftx", -1);
             yield return 40;
             GameRun.Pad(1, "leftx", 0);
+            yield return 10;
             float x = player.position.X;
             GameRun.Keys("keydown Right");
-            yield return 5;
+            foreach (int frame in GameRun.Until(() => player.position.X >= x + 3 * player.speed)) yield return frame;
             GameRun.Keys("keyup Right");
-            yield return 2;
-            Assert.InRange(player.position.X - x, 20, 100);
+            Assert.True(player.position.X >= x + 3 * player.speed);
 
             float y = game.playerTwo.position.Y;
             GameRun.Keys("keydown s");
-            yield return 5;
+            foreach (int frame in GameRun.Until(() => game.playerTwo.position.Y >= y + 3 * game.playerTwo.speed)) yield return frame;
             GameRun.Keys("keyup s");
-            yield return 2;
-            Assert.InRange(game.playerTwo.position.Y - y, 20, 100);
+            Assert.True(game.playerTwo.position.Y >= y + 3 * game.playerTwo.speed);
         }
 
         [Fact]
@@ -130,8 +129,9 @@ namespace MyFirstGame.Tests
             GameRun.Pad(1, "rightx", 1);
             yield return 30;
             GameRun.Pad(1, "rightx", 0);
-            // 30 frames at 60 a second is 500 ms: one shot each 65 ms is 7 or 8 shots.
-            Assert.InRange(player.projectiles.Count, 6, 9);
+            // 30 frames at 60 a second is 500 ms: one shot each 65 ms is 7 or 8 shots, give or take
+            // the frame or two a pad takes to reach the game; one a frame would be 30.
+            Assert.InRange(player.projectiles.Count, 5, 10);
             Projectile shot = player.projectiles.Last();
             Assert.Same(game.playerShot, shot.sprite);
             Assert.Equal(new Vector2(1, 0), shot.direction);

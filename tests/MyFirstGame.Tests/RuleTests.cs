@@ -51,7 +51,7 @@ namespace MyFirstGame.Tests
             target.position = new Vector2(1500, shooter.position.Y);
             float x = target.position.X;
             GameRun.Pad(1, "rightx", 1);
-            yield return 60;
+            foreach (int frame in GameRun.Until(() => target.position.X > x, 120)) yield return frame;
             Assert.True(target.position.X > x, "the shots did not push player two");
 
             target.shieldUp = true;
@@ -62,15 +62,17 @@ namespace MyFirstGame.Tests
             Assert.Equal(0, target.headExplodeCounter);
 
             GameRun.Pad(1, "righttrigger", 1);
+            yield return 10;
             shooter.projectiles.Clear();
-            yield return 12;
+            yield return 15;
             Assert.Contains(shooter.projectiles, shot => shot.direction.Y > 0.2f);
             Assert.Contains(shooter.projectiles, shot => shot.direction.Y < -0.2f);
 
             GameRun.Pad(1, "righttrigger", 0);
             GameRun.Pad(1, "rightstick", 1);
+            yield return 10;
             shooter.projectiles.Clear();
-            yield return 6;
+            yield return 8;
             GameRun.Pad(1, "rightx", 0);
             Assert.NotEmpty(shooter.projectiles);
             Assert.All(shooter.projectiles, shot => Assert.InRange(shot.speed, 0.6f * shooter.projectileSpeed - 0.5f, 0.6f * shooter.projectileSpeed + 0.5f));
