@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using GamePadStandIn;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
@@ -113,6 +112,28 @@ namespace MyFirstGame.Tests
             {
                 yield return 1;
             }
+        }
+
+        /// <summary>
+        /// How many near-white pixels, the colour of the game's white text, lie in the rectangle.
+        /// </summary>
+        public int WhitePixels(int left, int top, int width, int height)
+        {
+            int count = 0;
+            for (int y = top; y < top + height; y++)
+                for (int x = left; x < left + width; x++)
+                    if (Pixel(x, y).R > 200 && Pixel(x, y).G > 200 && Pixel(x, y).B > 200) count++;
+            return count;
+        }
+
+        /// <summary>
+        /// The colour of a texture's top-left texel; the placeholders are one colour each.
+        /// </summary>
+        public static Color Texel(Microsoft.Xna.Framework.Graphics.Texture2D texture)
+        {
+            var texel = new Color[1];
+            texture.GetData(0, new Rectangle(0, 0, 1, 1), texel, 0, 1);
+            return texel[0];
         }
 
         public static void Pad(int pad, string control, float value)

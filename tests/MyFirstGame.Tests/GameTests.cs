@@ -8,22 +8,6 @@ namespace MyFirstGame.Tests
 {
     public class GameTests
     {
-        static int WhitePixels(GameRun run, int left, int top, int width, int height)
-        {
-            int count = 0;
-            for (int y = top; y < top + height; y++)
-                for (int x = left; x < left + width; x++)
-                    if (run.Pixel(x, y).R > 200 && run.Pixel(x, y).G > 200 && run.Pixel(x, y).B > 200) count++;
-            return count;
-        }
-
-        static Color Texel(Microsoft.Xna.Framework.Graphics.Texture2D texture)
-        {
-            var texel = new Color[1];
-            texture.GetData(0, new Rectangle(0, 0, 1, 1), texel, 0, 1);
-            return texel[0];
-        }
-
         static void SpawnPowerUp(MainGame game, Sprite.powerUpTypes type)
         {
             typeof(MainGame).GetMethod("spawnPowerUp", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -59,8 +43,8 @@ namespace MyFirstGame.Tests
 
             run.Capture();
             while (run.frame == null) yield return 1;
-            Assert.Equal(Texel(game.backgroundGalixy), run.Pixel(700, 300));
-            Assert.True(WhitePixels(run, game.viewport.Width / 2 - 12, game.safeBounds.Top + 23, 110, 30) > 50);
+            Assert.Equal(GameRun.Texel(game.backgroundGalixy), run.Pixel(700, 300));
+            Assert.True(run.WhitePixels(game.viewport.Width / 2 - 12, game.safeBounds.Top + 23, 110, 30) > 50);
 
             yield return 30;
             Assert.False(game.gameOver);
@@ -94,7 +78,7 @@ namespace MyFirstGame.Tests
 
             run.Capture();
             while (run.frame == null) yield return 1;
-            Assert.True(WhitePixels(run, game.viewport.Width / 2 - 146, game.viewport.Height / 2 - 12, 300, 32) > 300);
+            Assert.True(run.WhitePixels(game.viewport.Width / 2 - 146, game.viewport.Height / 2 - 12, 300, 32) > 300);
 
             GameRun.Pad(1, "start", 1);
             foreach (int frame in GameRun.Until(() => game.playerOne.hasStarted)) yield return frame;
@@ -150,7 +134,7 @@ namespace MyFirstGame.Tests
             while (run.frame == null) yield return 1;
             Assert.Equal(3, game.playerOne.lives);
             Assert.Equal(3, game.playerTwo.lives);
-            Assert.True(WhitePixels(run, game.safeBounds.Left + 100, game.safeBounds.Top + 250, 500, 40) > 500);
+            Assert.True(run.WhitePixels(game.safeBounds.Left + 100, game.safeBounds.Top + 250, 500, 40) > 500);
 
             game.level = 12;
             foreach (Sprite.powerUpTypes type in new[] { Sprite.powerUpTypes.DoublePepper, Sprite.powerUpTypes.SuperBomb, Sprite.powerUpTypes.ExtraLife, Sprite.powerUpTypes.Pepper, Sprite.powerUpTypes.Speed, Sprite.powerUpTypes.AgroShot })
@@ -179,7 +163,7 @@ namespace MyFirstGame.Tests
             Assert.All(game.players, player => Assert.Equal(Player.iniLivesInNonTrialMode, player.lives));
             run.Capture();
             while (run.frame == null) yield return 1;
-            Assert.Equal(0, WhitePixels(run, game.safeBounds.Left + 100, game.safeBounds.Top + 250, 500, 40));
+            Assert.Equal(0, run.WhitePixels(game.safeBounds.Left + 100, game.safeBounds.Top + 250, 500, 40));
 
             game.level = 12;
             foreach (Sprite.powerUpTypes type in new[] { Sprite.powerUpTypes.DoublePepper, Sprite.powerUpTypes.SuperBomb, Sprite.powerUpTypes.ExtraLife, Sprite.powerUpTypes.Pepper })

@@ -23,14 +23,9 @@ namespace MyFirstGame.Tests
 
             run.Capture();
             while (run.frame == null) yield return 1;
-            var background = new Color[1];
-            game.backgroundBlueSun.GetData(0, new Rectangle(0, 0, 1, 1), background, 0, 1);
-            AssertNear(background[0], run.Pixel(20, 20));
+            AssertNear(GameRun.Texel(game.backgroundBlueSun), run.Pixel(20, 20));
             // The text starts 146 px left of and 12 px above the middle of the screen.
-            int white = 0;
-            for (int y = 528; y < 560; y++)
-                for (int x = 814; x < 1110; x++)
-                    if (run.Pixel(x, y).R > 200 && run.Pixel(x, y).G > 200 && run.Pixel(x, y).B > 200) white++;
+            int white = run.WhitePixels(814, 528, 296, 32);
             Assert.True(white > 300, "white text pixels: " + white);
         }
 
