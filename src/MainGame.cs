@@ -960,15 +960,14 @@ namespace MyFirstGame
             else if (level == 7)
             {
                 spriteBatch.Draw(level6, default(Vector2), Color.White);
-                // The cast applies before the multiply, so (int)(diffuculityAdder - 7) is 0
-                // throughout level 7 and alpha stays 0.
-                spriteBatch.Draw(level7, default(Vector2), new Color(255, 255, 255, (int)(diffuculityAdder - 7) * 255));
+                // Alpha rises from 0 to 255 as diffuculityAdder goes through level 7.
+                spriteBatch.Draw(level7, default(Vector2), new Color(255, 255, 255, (int)((diffuculityAdder - 7) * 255)));
             }
             else if (level == 8)
             {
                 spriteBatch.Draw(level6, default(Vector2), Color.White);
                 spriteBatch.Draw(level7, default(Vector2), Color.White);
-                spriteBatch.Draw(level8, default(Vector2), new Color(255, 255, 255, (int)(diffuculityAdder - 8) * 255));
+                spriteBatch.Draw(level8, default(Vector2), new Color(255, 255, 255, (int)((diffuculityAdder - 8) * 255)));
             }
             else if (level == 9)
             {
@@ -2492,9 +2491,7 @@ namespace MyFirstGame
             {
                 for (int i = 0; i < seed.Next(numWobbleToSpawn); i++)
                 {
-                    // The X is drawn from the height range and the Y is past the right edge, so
-                    // these start just below the bottom at a place across the width.
-                    Vector2 position = new Vector2(seed.Next(viewport.Height), viewport.Width + wobbleKam.Width);
+                    Vector2 position = new Vector2(viewport.Width + wobbleKam.Width, seed.Next(viewport.Height));
 
                     Vector2 eyeballPosition = new Vector2(position.X + 3, position.Y + 28);
                     float speedInput = seed.Next(wobbleSpeedRange) * wobbleKSpeedAdd + (float)diffuculityAdder / 10;
@@ -2519,7 +2516,7 @@ namespace MyFirstGame
             {
                 for (int i = 0; i < seed.Next(numWobbleToSpawn); i++)
                 {
-                    Vector2 position = new Vector2(seed.Next(viewport.Height), -wobbleKam.Width);
+                    Vector2 position = new Vector2(-wobbleKam.Width, seed.Next(viewport.Height));
 
                     Vector2 eyeballPosition = new Vector2(position.X + 0, position.Y + 17);
                     float speedInput = seed.Next(wobbleSpeedRange) * wobbleKSpeedAdd + (float)diffuculityAdder / 10;
@@ -2696,12 +2693,12 @@ namespace MyFirstGame
             {
                 for (int i = 0; i < seed.Next(numToSpawnCryGrb); i++)
                 {
-                    CrystalGrabber spawnedCryGrb = new CrystalGrabber(this, new Vector2(seed.Next(viewport.Width), -200), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation2, 14, 12));
+                    CrystalGrabber spawnedCryGrb = new CrystalGrabber(this, new Vector2(-200, seed.Next(viewport.Height)), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation2, 14, 12));
                     spawnedCryGrb.speed += (seed.Next(cryGrbSpeedRange) * crystalGrabberSpeedAdd + (float)diffuculityAdder / 12);
                     crystalGrabbers.Add(spawnedCryGrb);
 
 
-                    CrystalGrabber spawnedCryGrb2 = new CrystalGrabber(this, new Vector2(seed.Next(viewport.Width), -200), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation, 9, 12));
+                    CrystalGrabber spawnedCryGrb2 = new CrystalGrabber(this, new Vector2(-200, seed.Next(viewport.Height)), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation, 9, 12));
                     spawnedCryGrb2.speed += (random.Next(cryGrbSpeedRange) * crystalGrabberSpeedAdd + (float)diffuculityAdder / 8);
                     crystalGrabbers.Add(spawnedCryGrb2);
                 }
@@ -2710,15 +2707,14 @@ namespace MyFirstGame
         }
 
         /// <summary>
-        /// Spawns numToSpawn kamikazes below the screen. (Width / i) * i rounds the width down to a
-        /// multiple of i, so all of them land at or near the bottom-right corner. Each one draws a
-        /// new seed from the counter for its speed.
+        /// Spawns numToSpawn kamikazes below the screen, spaced evenly across the width up to the
+        /// bottom-right corner. Each one draws a new seed from the counter for its speed.
         /// </summary>
         public void spawnKamBelow(int numToSpawn)
         {
             for (int i = 1; i <= numToSpawn; i++)
             {
-                Kamikaze spawnedKama = new Kamikaze(this, new Vector2((viewport.Width / i) * i, viewport.Height + kamakizeTex.Height), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStripForGhost, 12, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, KamakisaiSheetSmall, 4, 12));
+                Kamikaze spawnedKama = new Kamikaze(this, new Vector2((viewport.Width / numToSpawn) * i, viewport.Height + kamakizeTex.Height), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStripForGhost, 12, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, KamakisaiSheetSmall, 4, 12));
                 spawnedKama.speed += (new Random(MainGame.randomSeed).Next(kSpeedRange) * kamikazieSpeedAdd + (float)diffuculityAdder / 9);
                 kamikazes.Add(spawnedKama);
             }
@@ -2727,34 +2723,34 @@ namespace MyFirstGame
         {
             for (int i = 1; i <= numToSpawn; i++)
             {
-                WobbleKamikaze spawnedWobble = new WobbleKamikaze(this, new Vector2((viewport.Width / i) * i, viewport.Height + kamakizeTex.Height), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStripForGhost, 12, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, KamakisaiSheetSmall, 4, 12));
+                WobbleKamikaze spawnedWobble = new WobbleKamikaze(this, new Vector2((viewport.Width / numToSpawn) * i, viewport.Height + kamakizeTex.Height), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStripForGhost, 12, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, KamakisaiSheetSmall, 4, 12));
                 spawnedWobble.speed += (new Random(MainGame.randomSeed).Next(wobbleSpeedRange) * wobbleKSpeedAdd + (float)diffuculityAdder / 9);
                 wobbleKamikazes.Add(spawnedWobble);
             }
         }
         /// <summary>
-        /// Like spawnKamBelow: every grabber starts at about X = width, just under the bottom edge,
-        /// with speed 1 + Next(5) * 1.2, that is 1 to 5.8.
+        /// Like spawnKamBelow: the grabbers are spaced evenly across the width, just under the
+        /// bottom edge, with speed 1 + Next(5) * 1.2, that is 1 to 5.8.
         /// </summary>
         public void spawnCryGrbBelow(int numToSpawn)
         {
             for (int i = 1; i <= numToSpawn; i++)
             {
-                crystalGrabbers.Add(new CrystalGrabber(this, new Vector2((viewport.Width / i) * i, viewport.Height + OctoEnemyAnamation2.Height), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation2, 14, 12), new Random(MainGame.randomSeed).Next(5) * crystalGrabberSpeedAdd + 1));
+                crystalGrabbers.Add(new CrystalGrabber(this, new Vector2((viewport.Width / numToSpawn) * i, viewport.Height + OctoEnemyAnamation2.Height), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation2, 14, 12), new Random(MainGame.randomSeed).Next(5) * crystalGrabberSpeedAdd + 1));
             }
         }
         public void spawnCryGrbRight(int numToSpawn)
         {
             for (int i = 1; i <= numToSpawn; i++)
             {
-                crystalGrabbers.Add(new CrystalGrabber(this, new Vector2(viewport.Width, (viewport.Height / i) * i), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation2, 14, 12), new Random(MainGame.randomSeed).Next(5) * crystalGrabberSpeedAdd + 1));
+                crystalGrabbers.Add(new CrystalGrabber(this, new Vector2(viewport.Width, (viewport.Height / numToSpawn) * i), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation2, 14, 12), new Random(MainGame.randomSeed).Next(5) * crystalGrabberSpeedAdd + 1));
             }
         }
         public void spawnCryGrbLeft(int numToSpawn)
         {
             for (int i = 1; i <= numToSpawn; i++)
             {
-                crystalGrabbers.Add(new CrystalGrabber(this, new Vector2(-OctoEnemy.Width, (viewport.Height / i) * i), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation2, 14, 12), new Random(MainGame.randomSeed).Next(5) * crystalGrabberSpeedAdd + 1));
+                crystalGrabbers.Add(new CrystalGrabber(this, new Vector2(-OctoEnemy.Width, (viewport.Height / numToSpawn) * i), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, explosionStrip, 7, 12), new AnimatedSprite.AnimatedTexture(Vector2.Zero, this.Content, OctoEnemyAnamation2, 14, 12), new Random(MainGame.randomSeed).Next(5) * crystalGrabberSpeedAdd + 1));
             }
         }
 
@@ -3424,22 +3420,23 @@ namespace MyFirstGame
 
 
                     //check Player bullet player collision for feedback and death
-                    if (checkPlayerBulletCollision(playerObj, projectileObj) && !projectileObj.invincible)
-                        playerObj.projectiles.RemoveAt(i);
+                    bool hit = checkPlayerBulletCollision(playerObj, projectileObj) && !projectileObj.invincible;
                     //check enemey collision for feedback and death
                     if (checkEnemyBulletCollision(projectileObj))
                     {
                         playerObj.score += 10;
                         if (!projectileObj.invincible)
-                            playerObj.projectiles.RemoveAt(i);//remove projectile at index of list
+                            hit = true;
                     }
                     //check player shield collision for feedback and bullet bounceback effect
                     checkPlayerShieldBulletCollision(projectileObj, playerObj);
+                    if (hit)
+                        playerObj.projectiles.RemoveAt(i--);//remove projectile at index of list
                 }
                 if (!playerObj.playerCollision && !playerObj.bulletCollision)
                 {
                     float disambiguationNormalizer = 0.017f;
-                    Vector2 aimForce;
+                    Vector2 aimForce = Vector2.Zero;
                     // Heiarchy for Aiming KeyBoard
                     if (Keyboard.GetState().IsKeyDown(Keys.D))
                         aimForce = new Vector2(1, 0);
@@ -3466,8 +3463,9 @@ namespace MyFirstGame
                         playerObj.projectileFrequencyTimer.reset(gameTime1);
                         int alternator = playerObj.alternator;
                         // The shot velocity adds the player's own stick motion, so shots fired
-                        // while moving carry that momentum.
-                        aimForce = new Vector2((gamePadState.ThumbSticks.Right.X * projectileSpeed) + (gamePadState.ThumbSticks.Left.X * playerObj.speed), (gamePadState.ThumbSticks.Right.Y * projectileSpeed) + (gamePadState.ThumbSticks.Left.Y * playerObj.speed));
+                        // while moving carry that momentum; the keyboard aim above is kept.
+                        if (!Keyboard.GetState().IsKeyDown(Keys.D))
+                            aimForce = new Vector2((gamePadState.ThumbSticks.Right.X * projectileSpeed) + (gamePadState.ThumbSticks.Left.X * playerObj.speed), (gamePadState.ThumbSticks.Right.Y * projectileSpeed) + (gamePadState.ThumbSticks.Left.Y * playerObj.speed));
                         // Right-trigger spread: the trigger value (0..1) divided by 3 gives up to
                         // 0.33 rad, with its sign set by the player's alternator.
                         aimForce = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / shotForceFeedbak) * alternator);

@@ -150,7 +150,6 @@ namespace MyFirstGame
         {
             explosion = new AnimatedSprite.AnimatedTexture(Vector2.Zero);
 
-            resetToIniValues();
             sprite               = game.playerOneTex;
             shieldSprite         = game.shieldSprite;
             shieldOffset.X       = -40;
@@ -159,7 +158,8 @@ namespace MyFirstGame
 
             startPosition.X = game.safeBounds.Left + 10;
             startPosition.Y = game.safeBounds.Top + 10;
-            
+            resetToIniValues();
+
             projectileFrequencyTimer = new Timer(defaultProjectileFrequency, gameTime);
             superBombTimer = new Timer(defaultSuperBombFrequency, gameTime);
             // Reads the shield pixels once, for per-pixel collision tests. The array needs to hold

@@ -150,6 +150,25 @@ namespace MyFirstGame.Tests
             Assert.Equal(score + 10, player.score);
             yield return 40;
             Assert.DoesNotContain(grabber, grabbers);
+
+            // One shot that meets player two and an enemy at once goes, and only that shot.
+            GameRun.Pad(2, "start", 1);
+            foreach (int frame in GameRun.Until(() => game.playerTwo.hasStarted)) yield return frame;
+            game.playerTwo.position = new Vector2(400, 800);
+            grabber = new CrystalGrabber(game, new Vector2(450, 800),
+                new AnimatedSprite.AnimatedTexture(Vector2.Zero, game.Content, game.explosionStrip, 7, 12),
+                new AnimatedSprite.AnimatedTexture(Vector2.Zero, game.Content, game.OctoEnemyAnamation2, 14, 12));
+            grabbers.Add(grabber);
+            var both = new Projectile(game, new Vector2(440, 810), game.playerShot, new Vector2(1, 0), false);
+            var other = new Projectile(game, new Vector2(1500, 200), game.playerShot, new Vector2(0, 1), false);
+            player.projectiles.Clear();
+            player.projectiles.Add(both);
+            player.projectiles.Add(other);
+            score = player.score;
+            yield return 1;
+            Assert.True(grabber.bulletCollision);
+            Assert.Equal(score + 10, player.score);
+            Assert.Equal(new[] { other }, player.projectiles);
         }
     }
 }
