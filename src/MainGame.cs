@@ -931,75 +931,75 @@ namespace MyFirstGame
             // dim image, since none of the other branches match.
             if (level == 0)
             {
-                spriteBatch.Draw(backgroundBlueSun, default(Vector2), new Color(255, 255, 255, 80));
+                spriteBatch.Draw(backgroundBlueSun, Vector2.Zero, new Color(255, 255, 255, 80));
             }
             if (level == 1)
             {
-                spriteBatch.Draw(background, default(Vector2), Color.White);
+                spriteBatch.Draw(background, Vector2.Zero, Color.White);
             }
             else if (level == 2)
             {
-                spriteBatch.Draw(level2, default(Vector2), Color.White);
+                spriteBatch.Draw(level2, Vector2.Zero, Color.White);
             }
             else if (level == 3)
             {
-                spriteBatch.Draw(level3, default(Vector2), Color.White);
+                spriteBatch.Draw(level3, Vector2.Zero, Color.White);
             }
             else if (level == 4)
             {
-                spriteBatch.Draw(level4, default(Vector2), Color.White);
+                spriteBatch.Draw(level4, Vector2.Zero, Color.White);
             }
             else if (level == 5)
             {
-                spriteBatch.Draw(backgroundGalixy, default(Vector2), Color.White);
+                spriteBatch.Draw(backgroundGalixy, Vector2.Zero, Color.White);
             }
             else if (level == 6)
             {
-                spriteBatch.Draw(level6, default(Vector2), Color.White);
+                spriteBatch.Draw(level6, Vector2.Zero, Color.White);
             }
             else if (level == 7)
             {
-                spriteBatch.Draw(level6, default(Vector2), Color.White);
+                spriteBatch.Draw(level6, Vector2.Zero, Color.White);
                 // Alpha rises from 0 to 255 as diffuculityAdder goes through level 7.
-                spriteBatch.Draw(level7, default(Vector2), new Color(255, 255, 255, (int)((diffuculityAdder - 7) * 255)));
+                spriteBatch.Draw(level7, Vector2.Zero, new Color(255, 255, 255, (int)((diffuculityAdder - 7) * 255)));
             }
             else if (level == 8)
             {
-                spriteBatch.Draw(level6, default(Vector2), Color.White);
-                spriteBatch.Draw(level7, default(Vector2), Color.White);
-                spriteBatch.Draw(level8, default(Vector2), new Color(255, 255, 255, (int)((diffuculityAdder - 8) * 255)));
+                spriteBatch.Draw(level6, Vector2.Zero, Color.White);
+                spriteBatch.Draw(level7, Vector2.Zero, Color.White);
+                spriteBatch.Draw(level8, Vector2.Zero, new Color(255, 255, 255, (int)((diffuculityAdder - 8) * 255)));
             }
             else if (level == 9)
             {
-                spriteBatch.Draw(level9, default(Vector2), Color.White);
+                spriteBatch.Draw(level9, Vector2.Zero, Color.White);
             }
             else if (level == 10)
             {
-                spriteBatch.Draw(level10, default(Vector2), Color.White);
+                spriteBatch.Draw(level10, Vector2.Zero, Color.White);
             }
             else if (level == 11)
             {
-                spriteBatch.Draw(level11, default(Vector2), Color.White);
+                spriteBatch.Draw(level11, Vector2.Zero, Color.White);
             }
             else if (level == 12)
             {
-                spriteBatch.Draw(level12, default(Vector2), Color.White);
+                spriteBatch.Draw(level12, Vector2.Zero, Color.White);
             }
             else if (level == 13)
             {
-                spriteBatch.Draw(level13, default(Vector2), Color.White);
+                spriteBatch.Draw(level13, Vector2.Zero, Color.White);
             }
             else if (level > 13 && level <= 15)
             {
-                spriteBatch.Draw(backgroundMilkyWay, default(Vector2), Color.White);
+                spriteBatch.Draw(backgroundMilkyWay, Vector2.Zero, Color.White);
             }
             else if (level > 15 && level <= 20)
             {
-                spriteBatch.Draw(backgroundSat, default(Vector2), Color.White);
+                spriteBatch.Draw(backgroundSat, Vector2.Zero, Color.White);
             }
             else if (level > 20 && level <= 25)
             {
-                spriteBatch.Draw(backgroundJalbetorInSnow, default(Vector2), Color.White);
+                spriteBatch.Draw(backgroundJalbetorInSnow, Vector2.Zero, Color.White);
             }
 
             // Draws the game-over text over the background and returns early so nothing else is
