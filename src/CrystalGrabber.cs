@@ -77,8 +77,8 @@ namespace MyFirstGame
             // sprite size, with the upper bound excluded. For example, a 40-wide sprite on a
             // 100-wide crystal gives X from -20 to 79. The upper bound must be at least the lower
             // one, or Next throws.
-            offsetToGrabCrystal = new Vector2((int)getNext.Next(-(sprite.Width / 2), (int)game.powerCrystal.rectangle.Width - sprite.Width / 2),
-                                                (int)getNext.Next(-(sprite.Height / 2), (int)game.powerCrystal.rectangle.Height - sprite.Height / 2));
+            offsetToGrabCrystal = new Vector2(getNext.Next(-(sprite.Width / 2), game.powerCrystal.rectangle.Width - sprite.Width / 2),
+                                                getNext.Next(-(sprite.Height / 2), game.powerCrystal.rectangle.Height - sprite.Height / 2));
             
             
             explodeDownTime = defaultExplodeDownTime;

@@ -1566,8 +1566,6 @@ namespace MyFirstGame
         /// </summary>
         private bool checkPlayerShieldBulletCollision(Projectile projectileObj, Player playerObj)
         {
-            bool collision = false;
-
             if (playerOne.hasStarted)
             {
                 if (playerOne.shieldRectangle.Intersects(projectileObj.rectangle) && playerOne.shieldUp && !playerObj.Equals(playerOne))
@@ -2119,10 +2117,9 @@ namespace MyFirstGame
         /// </summary>
         private Vector2 findDirection(Vector2 destinatoinPoint, Vector2 originPoint)
         {
-            Vector2 direction = new Vector2();
             float diffY = destinatoinPoint.Y - originPoint.Y;
             float diffX = destinatoinPoint.X - originPoint.X;
-            direction = new Vector2(diffX, diffY);
+            Vector2 direction = new Vector2(diffX, diffY);
             direction.Normalize();
             return direction;
         }
@@ -3458,7 +3455,7 @@ namespace MyFirstGame
                         }
 
                         int shotForceFeedbak = 3;
-                        float sideVolume = (convertPositionToPanValue(playerObj.position.X));
+                        float sideVolume = convertPositionToPanValue(playerObj.position.X);
 
                         playerObj.projectileFrequencyTimer.reset(gameTime1);
                         int alternator = playerObj.alternator;
