@@ -2357,68 +2357,68 @@ namespace MyFirstGame
                 if (powerUpType == Sprite.powerUpTypes.DoublePepper && level >= levelToAddDoublePepPowerUp && !isTrialMode)
                 {
                     powerUp.Play();
-                    // PosloadX / 100 - 1 maps 0..199 to a drift component in [-1, 0.99].
-                    float PosloadX = random.Next(200);
-                    float PosloadY = random.Next(200);
-                    doublePeppers.Add(new DoublePepperPowerUp(this, new Vector2(random.Next(viewport.Width), random.Next(viewport.Height)), new Vector2(PosloadX / 100 - 1, PosloadY / 100 - 1), random.Next(2) + 1));
+                    // driftX / 100 - 1 maps 0..199 to a drift component in [-1, 0.99].
+                    float driftX = random.Next(200);
+                    float driftY = random.Next(200);
+                    doublePeppers.Add(new DoublePepperPowerUp(this, new Vector2(random.Next(viewport.Width), random.Next(viewport.Height)), new Vector2(driftX / 100 - 1, driftY / 100 - 1), random.Next(2) + 1));
 
 
                 }
                 if (powerUpType == Sprite.powerUpTypes.Pepper && level >= levelToAddPepPowerUp)
                 {
                     powerUp.Play();
-                    float PosloadX = random.Next(200);
-                    float PosloadY = random.Next(200);
-                    pepperPowerUps.Add(new PepperPowerUp(this, new Vector2(random.Next(viewport.Width), random.Next(viewport.Height)), new Vector2(PosloadX / 100 - 1, PosloadY / 100 - 1), random.Next(2) + 1));
+                    float driftX = random.Next(200);
+                    float driftY = random.Next(200);
+                    pepperPowerUps.Add(new PepperPowerUp(this, new Vector2(random.Next(viewport.Width), random.Next(viewport.Height)), new Vector2(driftX / 100 - 1, driftY / 100 - 1), random.Next(2) + 1));
 
 
                 }
                 if (powerUpType == Sprite.powerUpTypes.AgroShot && level >= levelToAddArgoShotPowerUp)
                 {
                     powerUp.Play();
-                    float PosloadX = random2.Next(200);
-                    float PosloadY = random.Next(200);
-                    agroShotsPowerUps.Add(new AgroShotsPowerUp(this, new Vector2(random.Next(viewport.Width), random.Next(viewport.Height)), new Vector2(PosloadX / 100 - 1, PosloadY / 100 - 1), random.Next(2) + 1));
+                    float driftX = random2.Next(200);
+                    float driftY = random.Next(200);
+                    agroShotsPowerUps.Add(new AgroShotsPowerUp(this, new Vector2(random.Next(viewport.Width), random.Next(viewport.Height)), new Vector2(driftX / 100 - 1, driftY / 100 - 1), random.Next(2) + 1));
                  
                 }
                 if (powerUpType == Sprite.powerUpTypes.InvincibleBullet && level >= levelToAddUnstopaBallPowerUp)
                 {
                     powerUp.Play();
-                    float PosloadX = random2.Next(200);
-                    float PosloadY = random3.Next(200);
-                    InvincibleBulletPowerUps.Add(new InvincibleBulletPowerUp(this, new Vector2(random2.Next(viewport.Width), random2.Next(viewport.Height)), new Vector2(PosloadX / 100 - 1, PosloadY / 100 - 1), random2.Next(2) + 1));
+                    float driftX = random2.Next(200);
+                    float driftY = random3.Next(200);
+                    InvincibleBulletPowerUps.Add(new InvincibleBulletPowerUp(this, new Vector2(random2.Next(viewport.Width), random2.Next(viewport.Height)), new Vector2(driftX / 100 - 1, driftY / 100 - 1), random2.Next(2) + 1));
                     
                 }
                 if (powerUpType == Sprite.powerUpTypes.SuperBomb && level >= levelToAddSuperBombPowerUp && !isTrialMode)
                 {
                     powerUp.Play();
-                    float PosloadX = random2.Next(200);
-                    float PosloadY = random4.Next(200);
-                    superBombPowerUps.Add(new SuperBombPowerUp(this, new Vector2(random3.Next(viewport.Width), random3.Next(viewport.Height)), new Vector2(PosloadX / 100 - 1, PosloadY / 100 - 1), random3.Next(2) + 1));
+                    float driftX = random2.Next(200);
+                    float driftY = random4.Next(200);
+                    superBombPowerUps.Add(new SuperBombPowerUp(this, new Vector2(random3.Next(viewport.Width), random3.Next(viewport.Height)), new Vector2(driftX / 100 - 1, driftY / 100 - 1), random3.Next(2) + 1));
                     
                 }
                 if (powerUpType == Sprite.powerUpTypes.Shield && level >= levelToAddShieldPowerUp)
                 {
                     powerUp.Play();
-                    float PosloadX = random4.Next(200);
-                    float PosloadY = random5.Next(200);
-                    shieldPowerUps.Add(new ShieldPowerUp(this, new Vector2(random4.Next(viewport.Width), random4.Next(viewport.Height)), new Vector2(PosloadX / 100 - 1, PosloadY / 100 - 1), random4.Next(2) + 1));
+                    float driftX = random4.Next(200);
+                    float driftY = random5.Next(200);
+                    shieldPowerUps.Add(new ShieldPowerUp(this, new Vector2(random4.Next(viewport.Width), random4.Next(viewport.Height)), new Vector2(driftX / 100 - 1, driftY / 100 - 1), random4.Next(2) + 1));
                     
                 }
                 if (powerUpType == Sprite.powerUpTypes.Speed && level >= levelToAddSpeedPowerUp)
                 {
                     powerUp.Play();
-                    float PosloadX = random.Next(200);
-                    float PosloadY = random5.Next(200);
-                    speedPowerUps.Add(new SpeedPowerUp(this, new Vector2(random5.Next(viewport.Width), random5.Next(viewport.Height)), new Vector2(PosloadX / 100 - 1, PosloadY / 100 - 1), random5.Next(2) + 1));
+                    float driftX = random.Next(200);
+                    float driftY = random5.Next(200);
+                    speedPowerUps.Add(new SpeedPowerUp(this, new Vector2(random5.Next(viewport.Width), random5.Next(viewport.Height)), new Vector2(driftX / 100 - 1, driftY / 100 - 1), random5.Next(2) + 1));
                   
                 }
                 if (powerUpType == Sprite.powerUpTypes.ExtraLife && level >= levelToAddExLifePowerUp && !isTrialMode)
                 {
                     powerUp.Play();
-                    float PosloadX = random6.Next(200);
-                    float PosloadY = random4.Next(200);
-                    extraLifePowerUps.Add(new ExtraLifePowerUp(this, new Vector2(random6.Next(viewport.Width), random6.Next(viewport.Height)), new Vector2(PosloadX / 100 - 1, PosloadY / 100 - 1), random6.Next(2) + 1));
+                    float driftX = random6.Next(200);
+                    float driftY = random4.Next(200);
+                    extraLifePowerUps.Add(new ExtraLifePowerUp(this, new Vector2(random6.Next(viewport.Width), random6.Next(viewport.Height)), new Vector2(driftX / 100 - 1, driftY / 100 - 1), random6.Next(2) + 1));
                 }
             }
         }
@@ -3432,14 +3432,14 @@ namespace MyFirstGame
                 }
                 if (!playerObj.playerCollision && !playerObj.bulletCollision)
                 {
-                    float disambiguationNormalizer = 0.017f;
+                    float aimDeadZone = 0.017f;
                     Vector2 aimForce = Vector2.Zero;
                     // Heiarchy for Aiming KeyBoard
                     if (Keyboard.GetState().IsKeyDown(Keys.D))
                         aimForce = new Vector2(1, 0);
 
                     // Otherwise heiarchy for Aiming with gamePad
-                    else if (gamePadState.ThumbSticks.Right.X < disambiguationNormalizer && gamePadState.ThumbSticks.Right.X > -1 * disambiguationNormalizer && gamePadState.ThumbSticks.Right.Y < disambiguationNormalizer && gamePadState.ThumbSticks.Right.Y > -1 * disambiguationNormalizer)
+                    else if (gamePadState.ThumbSticks.Right.X < aimDeadZone && gamePadState.ThumbSticks.Right.X > -1 * aimDeadZone && gamePadState.ThumbSticks.Right.Y < aimDeadZone && gamePadState.ThumbSticks.Right.Y > -1 * aimDeadZone)
                     {
                         return;
                     }
@@ -3454,7 +3454,7 @@ namespace MyFirstGame
                             projectileSpeed *= .6f;
                         }
 
-                        int shotForceFeedbak = 3;
+                        int triggerSpreadDivisor = 3;
                         float sideVolume = convertPositionToPanValue(playerObj.position.X);
 
                         playerObj.projectileFrequencyTimer.reset(gameTime1);
@@ -3465,19 +3465,19 @@ namespace MyFirstGame
                             aimForce = new Vector2((gamePadState.ThumbSticks.Right.X * projectileSpeed) + (gamePadState.ThumbSticks.Left.X * playerObj.speed), (gamePadState.ThumbSticks.Right.Y * projectileSpeed) + (gamePadState.ThumbSticks.Left.Y * playerObj.speed));
                         // Right-trigger spread: the trigger value (0..1) divided by 3 gives up to
                         // 0.33 rad, with its sign set by the player's alternator.
-                        aimForce = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / shotForceFeedbak) * alternator);
+                        aimForce = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / triggerSpreadDivisor) * alternator);
 
                         Vector2 aimForceDouble = new Vector2((gamePadState.ThumbSticks.Right.X * projectileSpeed) + (gamePadState.ThumbSticks.Left.X * playerObj.speed), ((gamePadState.ThumbSticks.Right.Y * projectileSpeed) + 1) + (gamePadState.ThumbSticks.Left.Y * playerObj.speed));
                         // Each of these overwrites the value just built with a rotation of
                         // aimForce, so the Double, Triple and Quad vectors end up equal to the
                         // already rotated aimForce, turned once more by the same angle.
-                        aimForceDouble = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / shotForceFeedbak) * alternator);
+                        aimForceDouble = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / triggerSpreadDivisor) * alternator);
 
                         Vector2 aimForceTriple = new Vector2((gamePadState.ThumbSticks.Right.X * projectileSpeed) + (gamePadState.ThumbSticks.Left.X * playerObj.speed), ((gamePadState.ThumbSticks.Right.Y * projectileSpeed) + 3) + (gamePadState.ThumbSticks.Left.Y * playerObj.speed));
-                        aimForceTriple = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / shotForceFeedbak) * alternator);
+                        aimForceTriple = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / triggerSpreadDivisor) * alternator);
 
                         Vector2 aimForceQuad = new Vector2((gamePadState.ThumbSticks.Right.X * projectileSpeed) + (gamePadState.ThumbSticks.Left.X * playerObj.speed), ((gamePadState.ThumbSticks.Right.Y * projectileSpeed) + 5) + (gamePadState.ThumbSticks.Left.Y * playerObj.speed));
-                        aimForceQuad = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / shotForceFeedbak) * alternator);
+                        aimForceQuad = VectorOps.RotateVector(aimForce, (gamePadState.Triggers.Right / triggerSpreadDivisor) * alternator);
 
                         double closeShot = .2;
                         Vector2 downOne;
