@@ -1463,8 +1463,8 @@ namespace MyFirstGame
                     if (playerOne.rectangle.Intersects(projectileObj.rectangle) && !playerOne.shieldUp && !(playerObj.Equals(playerOne)))
                     {
                         collision = true;
-                        // gameType is never assigned in the shown code, so it keeps its default,
-                        // the first enum value, defendTheCrystal.
+                        // gameType is never assigned, so it keeps its default, the first enum
+                        // value, defendTheCrystal.
                         if (gameType == gameTypes.deathMatch)
                         {
                             if (!playerOne.bulletCollision)
@@ -2781,8 +2781,8 @@ namespace MyFirstGame
 
         }
         /// <summary>
-        /// This method has no caller in the shown code. The first and last grabbers in the first
-        /// branch start below the screen like the others.
+        /// This method has no caller. The first and last grabbers in the first branch start below
+        /// the screen like the others.
         /// </summary>
         public void spawn10CrystalGrabbersAbove()
         {
